@@ -314,7 +314,7 @@ public class MapRandom : MonoBehaviour
                 // Length + 1 makes SceneMapId - 2 the last index. Example: 6 entries gives 7, so
                 // index 5 is read.
                 SceneMapId = mapIndexTable.Length + 1;//这里比实际序列多1
-                ArrayMapId = mapIndexTable.Length + 1;//这里比实际序列多1
+                ArrayMapId = 0;
                 return GetPreMapContent();
             }
         }

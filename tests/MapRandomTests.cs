@@ -84,10 +84,13 @@ public class MapRandomTests
     [Fact]
     public void GetPreMapContent_WalksBackInReverseToNull()
     {
-        MapRandom mapRandom = Level(Scene(1, 指定(1), new MapContent(MapType.打组, 2, 0), 指定(3)));
+        MapRandom mapRandom = Level(
+            Scene(1, 指定(1), 指定(2), 指定(3), new MapContent(MapType.打组, 1, 0)),
+            Scene(2, 指定(4), new MapContent(MapType.打组, 2, 0), 指定(6)));
         Ids(mapRandom.GetNextMapContent);
 
-        Assert.Equal(new[] { "2_7_0", "2_6_0", "2_5_0", "1_1_0" }, Ids(mapRandom.GetPreMapContent));
+        Assert.Equal(new[] { "2_7_0", "2_6_0", "2_5_0", "4_1_0", "1_17_0", "1_16_0", "3_1_0", "2_1_0", "1_1_0" },
+                     Ids(mapRandom.GetPreMapContent));
     }
 
     [Fact]
