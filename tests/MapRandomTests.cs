@@ -47,7 +47,7 @@ public class MapRandomTests
     }
 
     /// <summary>
-    /// Two elements with a shared SceneID, a train ending the first, a bad package ID in the second.
+    /// Three elements, the first and last sharing a SceneID; a train ends the first, a bad package ID is in the second.
     /// </summary>
     static MapRandom PreloadLevel()
     {
