@@ -149,11 +149,11 @@ public class MapRandom : MonoBehaviour
                         {
                             trainContents[n] = mapContents[j + n + 1];
                         }
-                        // j now indexes the entry after the train, which is handed over as the
-                        // train's successor.
-                        j = j + mapContents[j].mapID + 1;
+                        // j now indexes the train's last entry, so the loop goes on with the entry
+                        // after the train, which is also handed over as the train's successor.
+                        j = j + mapContents[j].mapID;
                         //后一个火车集的前置地图ID加入
-                        GetTrainMapContentMapIDS(sceneMapList, mapContents, trainContents, sceneID, i, j);
+                        GetTrainMapContentMapIDS(sceneMapList, mapContents, trainContents, sceneID, i, j + 1);
                     }
                     else
                     {
@@ -175,9 +175,9 @@ public class MapRandom : MonoBehaviour
                         {
                             trainContents[n] = mapContents[j + n + 1];
                         }
-                        j = j + mapContents[j].mapID + 1;
+                        j = j + mapContents[j].mapID;
                         //后一个火车集的前置地图ID加入
-                        GetTrainMapContentMapIDS(sceneMapList, mapContents, trainContents, sceneID, i, j);
+                        GetTrainMapContentMapIDS(sceneMapList, mapContents, trainContents, sceneID, i, j + 1);
                     }
                     else
                     {
@@ -606,8 +606,10 @@ public class MapRandom : MonoBehaviour
     public MapConfig SkipMap(int skipNum)
     {
         // Overshooting the scene end starts the next scene at its first entry, and the excess is
-        // not carried over.
+        // not carried over. A package left part way is not resumed.
         SceneMapId += skipNum;
+        ArrayMapId = 0;
+        RandomPackMapId = -1;
         return GetNextMapContent();
     }
 
@@ -631,6 +633,8 @@ public class MapRandom : MonoBehaviour
                 {
                     SceneID = sceneId;
                     SceneMapId = mapId - 1;
+                    ArrayMapId = 0;
+                    RandomPackMapId = -1;
                     return GetNextMapContent();
                 }
             }

@@ -109,10 +109,12 @@ public class MapRandomTests
     [Fact]
     public void SkipMap_SkipsEntriesAndOvershootStartsNextElement()
     {
-        MapRandom mapRandom = Level(Scene(1, 指定(1), 指定(2), 指定(3), 指定(4)), Scene(2, 指定(10), 指定(11)));
+        MapRandom mapRandom = Level(Scene(1, new MapContent(MapType.打组, 2, 0), new MapContent(MapType.打组, 1, 0), 指定(3), 指定(4)), Scene(2, 指定(10), 指定(11)));
+        mapRandom.GetNextMapContent();
         mapRandom.GetNextMapContent();
 
-        Assert.Equal("3_1_0", Id(mapRandom.SkipMap(1)));
+        // Skipping out of a package part way starts the next package at its first segment.
+        Assert.Equal("1_16_0", Id(mapRandom.SkipMap(1)));
         MapConfig next = mapRandom.SkipMap(5);
         Assert.Equal(("10_1_0", 2), (Id(next), next.sceneID));
     }
@@ -120,12 +122,15 @@ public class MapRandomTests
     [Fact]
     public void GotoNewSceneAndMap_JumpsOrLeavesPosition()
     {
-        MapRandom mapRandom = Level(Scene(1, 指定(1), 指定(2)), Scene(2, 指定(10), 指定(11)));
+        MapRandom mapRandom = Level(Scene(1, new MapContent(MapType.打组, 2, 0), 指定(2)), Scene(2, new MapContent(MapType.打组, 1, 0), 指定(11)));
+        mapRandom.GetNextMapContent();
+        mapRandom.GetNextMapContent();
 
-        Assert.Equal("10_1_0", Id(mapRandom.GotoNewSceneAndMap(2, 1)));
+        // Jumping part way through a package starts the target package at its first segment.
+        Assert.Equal("1_16_0", Id(mapRandom.GotoNewSceneAndMap(2, 1)));
         Assert.Null(mapRandom.GotoNewSceneAndMap(3, 1));
         Assert.Null(mapRandom.GotoNewSceneAndMap(1, 3));
-        Assert.Equal("11_1_0", Id(mapRandom.GetNextMapContent()));
+        Assert.Equal(new[] { "1_17_0", "11_1_0" }, Ids(mapRandom.GetNextMapContent));
     }
 
     [Fact]
@@ -148,6 +153,10 @@ public class MapRandomTests
         Assert.Equal(2, all[5][8].num);
         Assert.Equal(1, all[5][40].num);
         Assert.Equal(new[] { 1, 2, 50, 60 }, all[6].Keys.OrderBy(k => k));
+
+        // The entry after a train inside a scene adds its own candidates: 随机 1 draws map 3.
+        all = Level(Scene(7, new MapContent(MapType.火车专用, 1, 0), 指定(9), new MapContent(MapType.随机, 1, 0))).GetAllMapID();
+        Assert.Contains(3, all[7].Keys);
     }
 
     [Fact]
