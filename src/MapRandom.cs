@@ -626,10 +626,10 @@ public class MapRandom : MonoBehaviour
         // unchanged.
         if (sceneId > 0 && sceneId <= mapContentArrList.Length)
         {
-            MapContentArr mapContents = mapContentArrList[sceneId - 1];
-            if (mapContents != null)
+            MapContentArr mapContentArr = mapContentArrList[sceneId - 1];
+            if (mapContentArr != null)
             {
-                if (mapId > 0 && mapId <= mapContents.mapContents.Length)
+                if (mapId > 0 && mapId <= mapContentArr.mapContents.Length)
                 {
                     SceneID = sceneId;
                     SceneMapId = mapId - 1;
