@@ -187,13 +187,13 @@ public class MapRandom : MonoBehaviour
             }
         }
 
-        foreach (var a in sceneMapList.Keys)
+        foreach (var sceneID in sceneMapList.Keys)
         {
-            Debug.Log(a + "--------------------------->");
-            Dictionary<int, LoadMapInfo> temp = sceneMapList[a];
-            foreach (int b in temp.Keys)
+            Debug.Log(sceneID + "--------------------------->");
+            Dictionary<int, LoadMapInfo> temp = sceneMapList[sceneID];
+            foreach (int mapID in temp.Keys)
             {
-                Debug.Log("地图ID:" + b + "  加载次数:" + temp[b].num);
+                Debug.Log("地图ID:" + mapID + "  加载次数:" + temp[mapID].num);
             }
         }
 
@@ -215,16 +215,16 @@ public class MapRandom : MonoBehaviour
             }
             else
             {
-                int sceneID2 = mapContentArrList[i + 1].SceneID;
-                if (sceneMapList.ContainsKey(sceneID2))
+                int nextSceneID = mapContentArrList[i + 1].SceneID;
+                if (sceneMapList.ContainsKey(nextSceneID))
                 {
-                    AddToMapDiction(sceneMapList[sceneID], trainContents, sceneMapList[sceneID2], mapContentArrList[i + 1].mapContents[0]);
+                    AddToMapDiction(sceneMapList[sceneID], trainContents, sceneMapList[nextSceneID], mapContentArrList[i + 1].mapContents[0]);
                 }
                 else
                 {
-                    Dictionary<int, LoadMapInfo> mapIDs2 = new Dictionary<int, LoadMapInfo>();
-                    AddToMapDiction(sceneMapList[sceneID], trainContents, mapIDs2, mapContentArrList[i + 1].mapContents[0]);
-                    sceneMapList.Add(sceneID2, mapIDs2);
+                    Dictionary<int, LoadMapInfo> nextMapIDs = new Dictionary<int, LoadMapInfo>();
+                    AddToMapDiction(sceneMapList[sceneID], trainContents, nextMapIDs, mapContentArrList[i + 1].mapContents[0]);
+                    sceneMapList.Add(nextSceneID, nextMapIDs);
                 }
             }
         }
@@ -242,11 +242,11 @@ public class MapRandom : MonoBehaviour
     /// </summary>
     public int GetRoadCount(int id)
     {
-        MapContent[] mapContents2 = mapContentArrList[id - 1].mapContents;
+        MapContent[] mapContents = mapContentArrList[id - 1].mapContents;
         int num = 0;
-        for (int i = 0; i < mapContents2.Length; i++)
+        for (int i = 0; i < mapContents.Length; i++)
         {
-            switch (mapContents2[i].type)
+            switch (mapContents[i].type)
             {
                 case MapType.指定:
                     num++;
@@ -256,22 +256,22 @@ public class MapRandom : MonoBehaviour
                     break;
                 case MapType.打组:
                     // A package ID above mapPackage.Length logs an error and adds nothing.
-                    if (mapContents2[i].mapID > mapPackage.Length)
+                    if (mapContents[i].mapID > mapPackage.Length)
                     {
                         Debug.LogError("打组ID超过组数量");
                         break;
                     }
-                    MapLib MapLibTemp = mapPackage[mapContents2[i].mapID - 1];
+                    MapLib MapLibTemp = mapPackage[mapContents[i].mapID - 1];
                     string[] roadArr = MapLibTemp.maps.Split(',');
                     num += roadArr.Length;
                     break;
                 case MapType.随机组:
-                    string temp = mapPackageIDsArr[mapContents2[i].mapID - 1].maps;
+                    string temp = mapPackageIDsArr[mapContents[i].mapID - 1].maps;
                     string[] ids = temp.Split(',');
                     for (int j = 0; j < ids.Length; j++)
                     {
-                        int id3 = int.Parse(ids[j]);
-                        MapLibTemp = mapPackage[id3 - 1];
+                        int mapPackID = int.Parse(ids[j]);
+                        MapLibTemp = mapPackage[mapPackID - 1];
                         num += MapLibTemp.maps.Split(',').Length;
                     }
                     break;
@@ -734,8 +734,8 @@ public class MapRandom : MonoBehaviour
                     MapLib mapLibTemp2 = mapLib[mapContent.mapID - 1];
                     for (int i = 0; i < mapLibTemp2.Count; i++)
                     {
-                        int mapID2 = mapLibTemp2.GetMapID(i);
-                        AddToMapDiction(mapIDs, mapID2);
+                        int mapID = mapLibTemp2.GetMapID(i);
+                        AddToMapDiction(mapIDs, mapID);
                     }
                     break;
                 case MapType.随机组:
@@ -747,8 +747,8 @@ public class MapRandom : MonoBehaviour
                         MapLib MapLibTemp = mapPackage[mapPackID - 1];
                         for (int j = 0; j < MapLibTemp.Count; j++)
                         {
-                            int mapID3 = MapLibTemp.GetMapID(j);
-                            AddToMapDiction(mapIDs, mapID3);
+                            int mapID = MapLibTemp.GetMapID(j);
+                            AddToMapDiction(mapIDs, mapID);
                         }
                     }
                     break;
